@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GoDown : MonoBehaviour {
+	public GameObject tree;
+
+	// Use this for initialization
+	void Start () {
+		// Runs once at start: lowers the tree one unit along its own up axis.
+		tree.transform.Translate(new Vector3(0,-1f,0));
+	}
+}

@@ -1,0 +1,182 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Wires the menu buttons to their handlers in Start, so every button field used there must be
+/// assigned in the Inspector.
+/// </summary>
+public class Panelmove : MonoBehaviour {
+    private Animator anim;
+    private bool isup;
+    public Button b;
+    public Sprite soundoffsprite;
+    public Sprite soundonsprite;
+    public Sprite musicoffsprite;
+    public Sprite musiconsprite;
+    public Button b1;
+    public Button b2;
+    public Button b3;
+    public Button b4;
+    public Button b5;
+    public Button b6;
+    public Button b7;
+    public Button b8;
+    public Button b9;
+    public Button b10;
+    public Button leaderboardbtn;
+    public GameObject panel;
+    public GameObject panel2;
+    public Image helpimg;
+    bool t;
+    bool u;
+    // Use this for initialization
+    void Start () {
+        anim = GetComponent<Animator>();
+        b.onClick.AddListener(task);
+        b1.onClick.AddListener(task2);
+        b3.onClick.AddListener(task4);
+        b5.onClick.AddListener(task6);
+        b6.onClick.AddListener(task7);
+        b7.onClick.AddListener(task8);
+        b8.onClick.AddListener(task9);
+        b9.onClick.AddListener(task10);
+        b10.onClick.AddListener(task11);
+        leaderboardbtn.onClick.AddListener(leaderboardtask);
+    }
+    /// <summary>
+    /// One button both raises and lowers the panel; isup records which clip played last.
+    /// </summary>
+    void task()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        if (!isup)
+        {
+                anim.Play("panelanimation");
+                isup = true;
+        }
+        else
+        {
+            anim.Play("panelanimationdown");
+            isup = false;
+        }
+    }
+    // Update is called once per frame
+    void Update () {
+        // Runs every frame so the icons show the off sprite whenever SoundManager reports mute.
+        // The on sprites are set only by task2 and task4.
+        if (SoundManager.IsSFXMuted())
+        {
+            b1.image.sprite = soundoffsprite;
+        }if (SoundManager.IsMusicMuted())
+        {
+            b3.image.sprite = musicoffsprite;
+        }
+    }
+    void task2()
+    {
+        // t starts false, so the first click always mutes whatever the saved preference is.
+        t = !t;
+        // Mutes first and unmutes only in the else branch, so the end state follows t. The "on"
+        // and "off" strings are what collisionscript compares against.
+        SoundManager.MuteSFX(true);
+        if (t)
+        {
+            b1.image.sprite = soundoffsprite;
+            PlayerPrefs.SetString("sound","off");
+
+        }
+        else
+        {
+            SoundManager.MuteSFX(false);
+            b1.image.sprite = soundonsprite;
+            PlayerPrefs.SetString("sound", "on");
+        }
+    }
+    //three
+    void task4()
+    {
+        // Same toggle as task2, for music, tracked by u and saved under "music".
+        u = !u;
+        SoundManager.MuteMusic(true);
+        if (u)
+        {
+            b3.image.sprite = musicoffsprite;
+            PlayerPrefs.SetString("music", "off");
+        }
+        else
+        {
+            SoundManager.MuteMusic(false);
+            b3.image.sprite = musiconsprite;
+            PlayerPrefs.SetString("music", "on");
+        }
+    }
+    //four
+    void task5()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        SoundManager.MuteMusic(false);
+        PlayerPrefs.SetString("music", "on");
+        b3.gameObject.SetActive(true);
+        anim.Play("panelanimationdown");
+    }
+    //five
+    void task6()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        // Opens the panel only when it is closed, shows its close button b6 and lowers the menu.
+        if (panel.activeSelf == false)
+        {
+            panel.SetActive(true);
+            b6.gameObject.SetActive(true);
+            anim.Play("panelanimationdown");
+        }
+    }
+    //six
+    void task7()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        panel.SetActive(false);
+    }
+    //seven
+    void task8()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        if (panel2.activeSelf == false)
+        {
+            panel2.SetActive(true);
+            b8.gameObject.SetActive(true);
+            anim.Play("panelanimationdown");
+        }
+    }
+    //eight
+    void task9()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        panel2.SetActive(false);
+    }
+    //nine
+    void task10()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        // IsActive is false if the image's GameObject is inactive or the component is disabled.
+        if (helpimg.IsActive()==false)
+        {
+            helpimg.gameObject.SetActive(true);
+            b10.gameObject.SetActive(true);
+            anim.Play("panelanimationdown");
+        }
+    }
+    //ten
+    void task11()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        helpimg.gameObject.SetActive(false);
+    }
+  
+    void leaderboardtask()
+    {
+        SoundManager.PlaySFX("ButtonClick");
+        // Which leaderboard appears depends on the active Social platform.
+        Social.ShowLeaderboardUI();
+    }
+}
