@@ -23,9 +23,8 @@ public class GameobjectDragAndDrop : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-       // GetMouseButton stays true every frame the button is held, so a held press over a tree
-       // replays the sound and moves it again each frame.
-       if (Input.GetMouseButton(0)) 
+       // A tap acts once, on the frame of the press.
+       if (Input.GetMouseButtonDown(0)) 
 		{		
 			RaycastHit hit;
 			target = returnclickedobject(out hit);

@@ -35,6 +35,7 @@ public class Panelmove : MonoBehaviour {
         b.onClick.AddListener(task);
         b1.onClick.AddListener(task2);
         b3.onClick.AddListener(task4);
+        b4.onClick.AddListener(task5);
         b5.onClick.AddListener(task6);
         b6.onClick.AddListener(task7);
         b7.onClick.AddListener(task8);
