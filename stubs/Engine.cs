@@ -83,7 +83,6 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
-        public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == name);
         public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.tag == tag);
     }
 
@@ -252,7 +251,8 @@ namespace UnityEngine
     public static class Engine
     {
         public static float step = 0.02f;
-        public static int scene = -1, pending = -1, frame;
+        public static int scene = -1, pending = -1;
+        static int frame;
         public static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
         public static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();

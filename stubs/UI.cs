@@ -24,7 +24,7 @@ namespace UnityEngine.UI
         public bool IsActive() => enabled && gameObject.activeInHierarchy;
     }
     public class Text : Behaviour { public string text = ""; }
-    public class Slider : Behaviour { public float value; }
+    public class Slider : Behaviour { }
     public class Button : Behaviour
     {
         public readonly Events.UnityEvent onClick = new Events.UnityEvent();
