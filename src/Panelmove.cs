@@ -75,8 +75,8 @@ public class Panelmove : MonoBehaviour {
     }
     void task2()
     {
-        // t starts false, so the first click always mutes whatever the saved preference is.
-        t = !t;
+        // t follows SoundManager's mute state, so a click restores sound muted in an earlier session.
+        t = !SoundManager.IsSFXMuted();
         // Mutes first and unmutes only in the else branch, so the end state follows t. The "on"
         // and "off" strings are what collisionscript compares against.
         SoundManager.MuteSFX(true);
@@ -97,7 +97,7 @@ public class Panelmove : MonoBehaviour {
     void task4()
     {
         // Same toggle as task2, for music, tracked by u and saved under "music".
-        u = !u;
+        u = !SoundManager.IsMusicMuted();
         SoundManager.MuteMusic(true);
         if (u)
         {
