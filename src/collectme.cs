@@ -10,7 +10,7 @@ public class collectme : MonoBehaviour {
         // the player at x 0, tile 2 lands between 160 and 180.
         for(int i=0;i<=3;i++)
         {
-            tile = Instantiate(envi[i]) as GameObject;
+            tile = Instantiate(envi[i]);
             tile.transform.SetParent(parent,true);
             tile.transform.position = new Vector3(Random.Range(player.transform.position.x + 80 * i, 90 * i), 50, 0);
             tile.transform.localScale = envi[i].transform.localScale;

@@ -45,7 +45,7 @@ public class collisionscript : MonoBehaviour {
             iTween.ShakePosition(Camera1, iTween.Hash("x", 0.2, "y", 2, "time", 0.2));
 
            playerAnim.Play("deathanim");
-            gameoverparticleslocal = Instantiate(Gameoverparticles, transform.position, Quaternion.identity) as GameObject;
+            gameoverparticleslocal = Instantiate(Gameoverparticles, transform.position, Quaternion.identity);
             // Pushes the player 4 units back and up to y 32, clear of the tree.
             transform.position = new Vector3(transform.position.x - 4, 32, transform.position.z);
             Staticchecks.timescale = true;

@@ -41,6 +41,6 @@ public class loadingbar : MonoBehaviour
         // The delay uses scaled time, which is why timeScale is forced to 1 above; at 0 this wait
         // would never finish.
         yield return new WaitForSeconds(2f);
-        AsyncOperation op = SceneManager.LoadSceneAsync(2);
+        SceneManager.LoadSceneAsync(2);
     }
 }

@@ -14,7 +14,7 @@ public class randomplatgen : MonoBehaviour
         // Spawns five tiles 38 units apart at x = 38, 76, 114, 152, 190.
         for(int i=1; i<=5; i++)
         {
-            tile = Instantiate(envi) as GameObject;
+            tile = Instantiate(envi);
             tile.transform.SetParent(parent, true);
             tile.transform.position = new Vector3(38*i, 0f, 0f);
             tile.transform.localScale = envi.transform.localScale;

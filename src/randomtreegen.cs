@@ -12,7 +12,7 @@ public class randomtreegen : MonoBehaviour
     {
         for(int i=1; i<=5; i++)
         {
-            tile = Instantiate(envi) as GameObject;
+            tile = Instantiate(envi);
             tile.transform.SetParent(parent, true);
             // Five trees start 150, 300 … 750 ahead of the player at a fixed height.
             tile.transform.position = new Vector3(player.transform.position.x + 150 * i, 12.5f, 0f);

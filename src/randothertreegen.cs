@@ -13,7 +13,7 @@ public class randothertreegen : MonoBehaviour
     {
         for(int i=1; i<=5; i++)
         {
-            tile = Instantiate(envi) as GameObject;
+            tile = Instantiate(envi);
             tile.transform.SetParent(parent, true);
             // Five objects at x = 60, 120 … 300; spacing must match the 60 used when recycling.
             tile.transform.position = new Vector3(60*i, 8.66f, 0f);
