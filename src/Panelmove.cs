@@ -27,27 +27,27 @@ public class Panelmove : MonoBehaviour {
     public GameObject panel;
     public GameObject panel2;
     public Image helpimg;
-    bool t;
-    bool u;
+    bool soundwason;
+    bool musicwason;
     // Use this for initialization
     void Start () {
         anim = GetComponent<Animator>();
-        b.onClick.AddListener(task);
-        b1.onClick.AddListener(task2);
-        b3.onClick.AddListener(task4);
-        b4.onClick.AddListener(task5);
-        b5.onClick.AddListener(task6);
-        b6.onClick.AddListener(task7);
-        b7.onClick.AddListener(task8);
-        b8.onClick.AddListener(task9);
-        b9.onClick.AddListener(task10);
-        b10.onClick.AddListener(task11);
+        b.onClick.AddListener(menutask);
+        b1.onClick.AddListener(soundtask);
+        b3.onClick.AddListener(musictask);
+        b4.onClick.AddListener(musicontask);
+        b5.onClick.AddListener(paneltask);
+        b6.onClick.AddListener(panelclosetask);
+        b7.onClick.AddListener(panel2task);
+        b8.onClick.AddListener(panel2closetask);
+        b9.onClick.AddListener(helptask);
+        b10.onClick.AddListener(helpclosetask);
         leaderboardbtn.onClick.AddListener(leaderboardtask);
     }
     /// <summary>
     /// One button both raises and lowers the panel; isup records which clip played last.
     /// </summary>
-    void task()
+    void menutask()
     {
         SoundManager.PlaySFX("ButtonClick");
         if (!isup)
@@ -64,7 +64,7 @@ public class Panelmove : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         // Runs every frame so the icons show the off sprite whenever SoundManager reports mute.
-        // The on sprites are set only by task2 and task4.
+        // The on sprites are set only by soundtask and musictask.
         if (SoundManager.IsSFXMuted())
         {
             b1.image.sprite = soundoffsprite;
@@ -73,14 +73,15 @@ public class Panelmove : MonoBehaviour {
             b3.image.sprite = musicoffsprite;
         }
     }
-    void task2()
+    void soundtask()
     {
-        // t follows SoundManager's mute state, so a click restores sound muted in an earlier session.
-        t = !SoundManager.IsSFXMuted();
-        // Mutes first and unmutes only in the else branch, so the end state follows t. The "on"
-        // and "off" strings are what collisionscript compares against.
+        // soundwason follows SoundManager's mute state, so a click restores sound muted in an
+        // earlier session.
+        soundwason = !SoundManager.IsSFXMuted();
+        // Mutes first and unmutes only in the else branch, so the end state follows soundwason. The
+        // "on" and "off" strings are what collisionscript compares against.
         SoundManager.MuteSFX(true);
-        if (t)
+        if (soundwason)
         {
             b1.image.sprite = soundoffsprite;
             PlayerPrefs.SetString("sound","off");
@@ -93,13 +94,12 @@ public class Panelmove : MonoBehaviour {
             PlayerPrefs.SetString("sound", "on");
         }
     }
-    //three
-    void task4()
+    void musictask()
     {
-        // Same toggle as task2, for music, tracked by u and saved under "music".
-        u = !SoundManager.IsMusicMuted();
+        // Same toggle as soundtask, for music, tracked by musicwason and saved under "music".
+        musicwason = !SoundManager.IsMusicMuted();
         SoundManager.MuteMusic(true);
-        if (u)
+        if (musicwason)
         {
             b3.image.sprite = musicoffsprite;
             PlayerPrefs.SetString("music", "off");
@@ -111,8 +111,7 @@ public class Panelmove : MonoBehaviour {
             PlayerPrefs.SetString("music", "on");
         }
     }
-    //four
-    void task5()
+    void musicontask()
     {
         SoundManager.PlaySFX("ButtonClick");
         SoundManager.MuteMusic(false);
@@ -120,8 +119,7 @@ public class Panelmove : MonoBehaviour {
         b3.gameObject.SetActive(true);
         anim.Play("panelanimationdown");
     }
-    //five
-    void task6()
+    void paneltask()
     {
         SoundManager.PlaySFX("ButtonClick");
         // Opens the panel only when it is closed, shows its close button b6 and lowers the menu.
@@ -132,14 +130,12 @@ public class Panelmove : MonoBehaviour {
             anim.Play("panelanimationdown");
         }
     }
-    //six
-    void task7()
+    void panelclosetask()
     {
         SoundManager.PlaySFX("ButtonClick");
         panel.SetActive(false);
     }
-    //seven
-    void task8()
+    void panel2task()
     {
         SoundManager.PlaySFX("ButtonClick");
         if (panel2.activeSelf == false)
@@ -149,14 +145,12 @@ public class Panelmove : MonoBehaviour {
             anim.Play("panelanimationdown");
         }
     }
-    //eight
-    void task9()
+    void panel2closetask()
     {
         SoundManager.PlaySFX("ButtonClick");
         panel2.SetActive(false);
     }
-    //nine
-    void task10()
+    void helptask()
     {
         SoundManager.PlaySFX("ButtonClick");
         // IsActive is false if the image's GameObject is inactive or the component is disabled.
@@ -167,8 +161,7 @@ public class Panelmove : MonoBehaviour {
             anim.Play("panelanimationdown");
         }
     }
-    //ten
-    void task11()
+    void helpclosetask()
     {
         SoundManager.PlaySFX("ButtonClick");
         helpimg.gameObject.SetActive(false);
