@@ -24,8 +24,8 @@ public class collectme : MonoBehaviour {
         // order.
         if (player.transform.position.x > transform.GetChild(3).position.x)
         {
-            float a = transform.GetChild(3).position.x;
-            transform.GetChild(0).transform.position = new Vector3(Random.Range(a+50, a + 80), 50, 0);
+            float lastTileX = transform.GetChild(3).position.x;
+            transform.GetChild(0).transform.position = new Vector3(Random.Range(lastTileX+50, lastTileX + 80), 50, 0);
             transform.GetChild(0).gameObject.SetActive(true);
             transform.GetChild(0).SetAsLastSibling();
         }

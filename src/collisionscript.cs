@@ -10,7 +10,7 @@ public class collisionscript : MonoBehaviour {
     public static CharacterController cc;
     public GameObject Gameoverparticles;
     private GameObject gameoverparticleslocal;
-    public static jump ss;
+    public static jump playerjump;
     private Animator playerAnim;
     public GameObject tcs;
     private CapsuleCollider capsulecollider;
@@ -18,7 +18,7 @@ public class collisionscript : MonoBehaviour {
  
     // Use this for initialization
     void Start () {
-        ss = GetComponent<jump>();
+        playerjump = GetComponent<jump>();
         cc = GetComponent<CharacterController>();
         capsulecollider = GetComponent<CapsuleCollider>();
         playerAnim = GetComponent<Animator>();
