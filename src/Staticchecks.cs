@@ -6,5 +6,5 @@ public class Staticchecks: MonoBehaviour {
     /// Static, so it keeps its value across scenes. collisionscript sets it false on start and true
     /// on a tree hit.
     /// </summary>
-    public static bool timescale = false;
+    public static bool treehit = false;
 }

@@ -23,7 +23,7 @@ public class collisionscript : MonoBehaviour {
         capsulecollider = GetComponent<CapsuleCollider>();
         playerAnim = GetComponent<Animator>();
         // Static values survive scene loads, so the flag is reset on each start.
-        Staticchecks.timescale = false;
+        Staticchecks.treehit = false;
     }
 	
 	// Update is called once per frame
@@ -48,7 +48,7 @@ public class collisionscript : MonoBehaviour {
             gameoverparticleslocal = Instantiate(Gameoverparticles, transform.position, Quaternion.identity);
             // Pushes the player 4 units back and up to y 32, clear of the tree.
             transform.position = new Vector3(transform.position.x - 4, 32, transform.position.z);
-            Staticchecks.timescale = true;
+            Staticchecks.treehit = true;
             // Stops the forward run. OnCollisionExit sets the speed back to 20.
             jump.sidespeed = 0;
             StartCoroutine(Delay());

@@ -37,7 +37,7 @@ public class jump : MonoBehaviour
     }
     private void FixedUpdate()
     {
-        if (!Staticchecks.timescale)
+        if (!Staticchecks.treehit)
         {
             // Gravity accumulates every physics step, even while grounded; a jump simply
             // overwrites this value.

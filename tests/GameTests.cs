@@ -89,7 +89,7 @@ public class GameTests
         var player = Load(2);
         PlayerPrefs.SetString("sound", "off");
         Get("trees").transform.GetChild(0).position = new Vector3(20, 12.5f);
-        Until(() => Staticchecks.timescale);
+        Until(() => Staticchecks.treehit);
         float x = player.transform.position.x;
         Assert.Equal(32, player.transform.position.y);
         Assert.InRange(PlayerPrefs.GetInt("sc"), 17, 19);
