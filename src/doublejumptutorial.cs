@@ -17,7 +17,7 @@ public class doublejumptutorial : MonoBehaviour {
 		{
 			jump.sidespeed = 0;
 			Physics.gravity = Vector3.zero;
-			jump.verticalvelociy = 0;
+			jump.verticalvelocity = 0;
 			j.pausebtn.interactable = false;
 			j.txt2.gameObject.SetActive(true);
 		}

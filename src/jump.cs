@@ -13,7 +13,7 @@ public class jump : MonoBehaviour
     public Text txt;
     public Text txt2;
     private bool doublejump;
-    public static float verticalvelociy;
+    public static float verticalvelocity;
     public float jumpspeed;
     public float jsspeed;
     private CharacterController c;
@@ -41,7 +41,7 @@ public class jump : MonoBehaviour
         {
             // Gravity accumulates every physics step, even while grounded; a jump simply
             // overwrites this value.
-            verticalvelociy += Physics.gravity.y * Time.deltaTime;
+            verticalvelocity += Physics.gravity.y * Time.deltaTime;
             // Only grows the run speed while the controller actually moved sideways, so being
             // blocked by a wall does not keep accelerating.
             if (c.velocity != new Vector3(0, c.velocity.y))
@@ -49,7 +49,7 @@ public class jump : MonoBehaviour
                 sidespeed += Time.deltaTime;
             }
             // Only the vertical part is scaled by jsspeed; horizontal speed is unaffected.
-            speed = new Vector3(sidespeed, verticalvelociy * jsspeed, 0);
+            speed = new Vector3(sidespeed, verticalvelocity * jsspeed, 0);
             c.Move(speed * Time.deltaTime);
             if (c.isGrounded)
             {
@@ -84,14 +84,14 @@ public class jump : MonoBehaviour
             sidespeed = 20f;
             pausebtn.interactable = true;
             Physics.gravity = new Vector3(0f, -9.8f, 0f);
-            verticalvelociy += Physics.gravity.y * Time.deltaTime;
+            verticalvelocity += Physics.gravity.y * Time.deltaTime;
         }
         SoundManager.PlaySFX("Jump1");
         // The ground jump arms exactly one air jump; the air jump disarms it, so at most two jumps
         // happen before landing again.
         if (c.isGrounded)
         {
-            verticalvelociy = jumpspeed;
+            verticalvelocity = jumpspeed;
             anm.SetBool("isjumping", true);
             doublejump = true;
             jumptutorial.firsttimejump = false;
@@ -99,7 +99,7 @@ public class jump : MonoBehaviour
         }
         else if (doublejump)
         {
-            verticalvelociy = jumpspeed;
+            verticalvelocity = jumpspeed;
             doublejump = false;
             doublejumptutorial.firsttimedoublejump = false;
             txt2.text = string.Empty;

@@ -58,10 +58,10 @@ public class GameTests
         Do("wait 0.3");
         Assert.True(player.transform.position.y > 2);
         Do("click jumpbutton");
-        Assert.True(jump.verticalvelociy > 11);
+        Assert.True(jump.verticalvelocity > 11);
         Do("wait 0.3");
         Do("click jumpbutton");
-        Assert.True(jump.verticalvelociy < 11);
+        Assert.True(jump.verticalvelocity < 11);
     }
 
     [Fact]
