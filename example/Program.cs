@@ -27,7 +27,7 @@ public static class Program
                 case "wait":
                     Frames(float.Parse(w[1]));
                     var player = Named("player");
-                    return FormattableString.Invariant($"t {Time.time:0.00} scene {Engine.scene} player {player?.transform.position} sidespeed {jump.sidespeed:0.00} score {score.i}");
+                    return FormattableString.Invariant($"t {Time.time:0.00} scene {Engine.scene} player {player?.transform.position} sidespeed {jump.sidespeed:0.00} score {score.points}");
                 case "click":
                     var button = Named(w[1])?.GetComponent<Button>();
                     if (button == null) return "no button named " + w[1];

@@ -29,7 +29,7 @@ public class GroundCollision : MonoBehaviour {
                       jump.sidespeed=0;
                       panel.SetActive(true);
 
-					  PlayerPrefs.SetInt("sc",score.i);
+					  PlayerPrefs.SetInt("sc",score.points);
 					  // firstorsec picks which game-over image shows; it is reset after go2, so
 					  // the next ground hit shows go.
 					  if(!collisionscript.firstorsec)

@@ -40,7 +40,7 @@ public class collisionscript : MonoBehaviour {
                 tcs.SetActive(true);
             }
             // Saves the score under "sc", which imanage reads to swap the enemies.
-            PlayerPrefs.SetInt("sc",score.i);
+            PlayerPrefs.SetInt("sc",score.points);
             SoundManager.PlaySFX("BodyHit");
             iTween.ShakePosition(Camera1, iTween.Hash("x", 0.2, "y", 2, "time", 0.2));
 

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class score : MonoBehaviour {
 	// The run's score: the distance the player has run, in whole units.
-	public static int i;
+	public static int points;
 	public GameObject player;
 	public Text t;
 	private float startx;
@@ -14,7 +14,7 @@ public class score : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		i = (int)(player.transform.position.x - startx);
-		t.text = i.ToString();
+		points = (int)(player.transform.position.x - startx);
+		t.text = points.ToString();
 	}
 }

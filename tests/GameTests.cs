@@ -149,8 +149,8 @@ public class GameTests
     {
         var player = Load(2);
         Do("wait 1");
-        Assert.Equal((int)player.transform.position.x, score.i);
-        Assert.Equal(score.i.ToString(), Get("score").GetComponent<Text>().text);
+        Assert.Equal((int)player.transform.position.x, score.points);
+        Assert.Equal(score.points.ToString(), Get("score").GetComponent<Text>().text);
         PlayerPrefs.SetInt("sc", 300);
         Do("wait 0.02");
         Assert.True(Get("enemy1").activeSelf);
