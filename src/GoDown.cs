@@ -6,6 +6,6 @@ public class GoDown : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Runs once at start: lowers the tree one unit along its own up axis.
-		tree.transform.Translate(new Vector3(0,-1f,0));
+		tree.transform.Translate(Vector3.down);
 	}
 }

@@ -26,6 +26,6 @@ public class movement : MonoBehaviour
     IEnumerator rabbitmovement1()
     {   
         yield return new WaitForSeconds(0f);
-        rb.velocity = new Vector3(1f, 0f) * speed;
+        rb.velocity = Vector3.right * speed;
     } 
 }
